@@ -49,7 +49,7 @@ public class clsPageHeader : PdfPageEventHelper
                 PdfContentByte pdfCont = writer.DirectContentUnder;
                 BaseFont bf = BaseFont.CreateFont(BaseFont.TIMES_BOLD, BaseFont.CP1252, true);
                 pdfCont.BeginText();
-                pdfCont.SetColorFill(BaseColor.LIGHT_GRAY);
+                pdfCont.SetColorFill(BaseColor.LightGray);
                 pdfCont.SetFontAndSize(bf, 50);
                 // Drawn 50 points high at (350, 300) and turned 45 degrees; the position is fixed
                 // and does not follow the page size.
@@ -135,8 +135,8 @@ public class clsPageHeader : PdfPageEventHelper
 
             GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["HeaderFont"].ToString(), "Black", out DataFont);
             Phrase phrAddress1Cont = new Phrase(clsDeclaration.Report_Config_DT.Rows[0]["HeaderNote"].ToString(), DataFont );
-            para.Add(System.Environment.NewLine);
-            para.Add(System.Environment.NewLine);
+            para.Add(new Chunk(System.Environment.NewLine));
+            para.Add(new Chunk(System.Environment.NewLine));
             para.Add(phrAddress1Cont);
 
             PdfPCell logoAddressCell = new PdfPCell(para);

@@ -1,5 +1,4 @@
 using iTextSharp.text;
-using iTextSharp.text.pdf.parser;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -37,7 +37,7 @@ namespace User_Management_3_0
 		// Actual Creation of PDF Document is done in CreatePDF() Sub Routine
 		private string pdfPath = string.Empty;
 		private float[] fltPageMargin = new float[] { 25, 25, 110, 120 };        // Left Top Right Bottom
-		private iTextSharp.text.Font BlankTableFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 10, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+		private iTextSharp.text.Font BlankTableFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 10, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
 		private System.Drawing.Color BgBackColor = System.Drawing.ColorTranslator.FromHtml("LightGray");
 		private System.Windows.Forms.WebBrowser objWebBrowser = new System.Windows.Forms.WebBrowser();
 		/// <summary>
