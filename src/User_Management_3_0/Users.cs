@@ -240,11 +240,11 @@ namespace User_Management_3_0
                                     else if (chkPasswordNeverExpires.Checked && chkPasswordChange.Checked && chkAccountDisabled.Checked == false)
                                         newUser.Properties["Userflags"].Add(65600);
                                     else if (chkPasswordNeverExpires.Checked && chkPasswordChange.Checked == false && chkAccountDisabled.Checked)
-                                        newUser.Properties["Userflags"].Add(66);
+                                        newUser.Properties["Userflags"].Add(65538);
                                     else if (chkPasswordNeverExpires.Checked && chkPasswordChange.Checked == false && chkAccountDisabled.Checked == false)
                                         newUser.Properties["Userflags"].Add(65536);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked && chkAccountDisabled.Checked)
-                                        newUser.Properties["Userflags"].Add(65538);
+                                        newUser.Properties["Userflags"].Add(66);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked && chkAccountDisabled.Checked == false)
                                         newUser.Properties["Userflags"].Add(64);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked == false && chkAccountDisabled.Checked)
