@@ -37,10 +37,10 @@ namespace User_Management_3_0
                     AddKey(strKeyRows[intRow][intKey].ToString(), intKey * 60 + intRow * 20 + 10, intRow * 50 + 80, 55, Key_Click);
             }
             AddKey("CAPS", 10, 280, 110, cmdCaps_Click);
-            AddKey("SPACE", 125, 280, 235, cmdSpace_Click);
-            AddKey("BACK", 365, 280, 110, cmdBackspace_Click);
-            AddKey("ENTER", 480, 280, 110, cmdEnter_Click);
-            AddKey("CLOSE", 480, 330, 110, cmdClose_Click);
+            AddKey("SPACE", 125, 280, 275, cmdSpace_Click);
+            AddKey("BACK", 405, 280, 110, cmdBackspace_Click);
+            AddKey("ENTER", 520, 280, 110, cmdEnter_Click);
+            AddKey("CLOSE", 520, 330, 110, cmdClose_Click);
         }
         #endregion
 
@@ -110,18 +110,18 @@ namespace User_Management_3_0
             this.lblControlName.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
             this.lblControlName.Location = new System.Drawing.Point(10, 10);
             this.lblControlName.Name = "lblControlName";
-            this.lblControlName.Size = new System.Drawing.Size(580, 25);
+            this.lblControlName.Size = new System.Drawing.Size(620, 25);
             // 
             // txtKeyboardText
             // 
             this.txtKeyboardText.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F);
             this.txtKeyboardText.Location = new System.Drawing.Point(10, 40);
             this.txtKeyboardText.Name = "txtKeyboardText";
-            this.txtKeyboardText.Size = new System.Drawing.Size(580, 30);
+            this.txtKeyboardText.Size = new System.Drawing.Size(620, 30);
             // 
             // KeyboardLayouts
             // 
-            this.ClientSize = new System.Drawing.Size(600, 385);
+            this.ClientSize = new System.Drawing.Size(640, 385);
             this.Controls.Add(this.lblControlName);
             this.Controls.Add(this.txtKeyboardText);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
