@@ -135,7 +135,7 @@ public class clsSQLite
 		{
 			strDBPath = strPath + "\\WebApp\\wwwroot\\Database\\SettingDB.db";
 
-			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
+			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword);
 			SQLiteConn.Open();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
@@ -186,7 +186,7 @@ public class clsSQLite
 		{
 			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
 
-			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
+			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword);
 			SQLiteConn.Open();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
