@@ -9,15 +9,12 @@ namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
-        Machine,
-        Domain,
-        ApplicationDirectory
+        Machine
     }
 
     public enum IdentityType
     {
-        SamAccountName,
-        Name
+        SamAccountName
     }
 
     public class PrincipalContext : IDisposable

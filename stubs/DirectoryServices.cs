@@ -14,7 +14,7 @@ namespace System.DirectoryServices
         public DirectoryServicesCOMException(string message) : base(message) { }
     }
 
-    public class DirectoryEntry : IDisposable
+    public class DirectoryEntry
     {
         /// <summary>
         /// Null for the machine entry (WinNT://machine,computer) that holds the accounts.
@@ -135,10 +135,6 @@ namespace System.DirectoryServices
                     throw new NotSupportedException(methodName);
             }
             return null;
-        }
-
-        public void Dispose()
-        {
         }
     }
 
