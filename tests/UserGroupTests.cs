@@ -38,7 +38,8 @@ public class UserGroupTests
             ProgramDriver.Find(frmUserGroup, "txtComments").Text = "renamed";
             program.Click(frmUserGroup, "cmdSave");
             Assert.Equal(new[] { "Administrators", "Shift_Demo" }, ListedGroups());
-            Assert.Equal(new object[] { "Operators_Demo", "Shift_Demo" }, new[] { ProgramDriver.AuditRow("Group Name Update")["OldValue"], ProgramDriver.AuditRow("Group Name Update")["NewValue"] });
+            System.Data.DataRow drAudit = ProgramDriver.AuditRow("Group Name Update");
+            Assert.Equal(new object[] { "Operators_Demo", "Shift_Demo" }, new[] { drAudit["OldValue"], drAudit["NewValue"] });
 
             // DELETE WHAT FIND PICKS
             program.SearchFor = "Shift_Demo";

@@ -69,7 +69,8 @@ public class UsersTests
             Assert.Equal("RECORD UPDATED SUCESSFULLY", program.Messages.Last());
             Assert.Null(ListedUser("jdoe_Demo"));
             Assert.Equal(new object[] { "Operators_Demo", "Jane Roe", "jroe_Demo", "Not Active" }, ListedUser("jroe_Demo").ItemArray);
-            Assert.Equal(new object[] { "Administrators", "Operators_Demo" }, new[] { ProgramDriver.AuditRow("Group Name")["OldValue"], ProgramDriver.AuditRow("Group Name")["NewValue"] });
+            drAudit = ProgramDriver.AuditRow("Group Name");
+            Assert.Equal(new object[] { "Administrators", "Operators_Demo" }, new[] { drAudit["OldValue"], drAudit["NewValue"] });
             Assert.Equal("Jane Roe", ProgramDriver.AuditRow("User Name")["NewValue"]);
             Assert.Equal("jdoe_Demo", ProgramDriver.AuditRow("Login Name")["OldValue"]);
             Assert.Equal("Disabled", ProgramDriver.AuditRow("Account Status")["NewValue"]);
