@@ -41,9 +41,7 @@ public class UserGroupTests
             System.Data.DataRow drAudit = ProgramDriver.AuditRow("Group Name Update");
             Assert.Equal(new object[] { "Operators_Demo", "Shift_Demo" }, new[] { drAudit["OldValue"], drAudit["NewValue"] });
 
-            // DELETE WHAT FIND PICKS
-            program.SearchFor = "Shift_Demo";
-            program.Click(frmUserGroup, "cmdFind");
+            // DELETE THE RENAMED GROUP STRAIGHT AWAY
             program.Click(frmUserGroup, "cmdDelete");
             Assert.Equal("RECORD DELETED SUCCESSFULLY", program.Messages.Last());
             Assert.Equal(new[] { "Administrators" }, ListedGroups());

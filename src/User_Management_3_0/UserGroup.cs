@@ -205,6 +205,7 @@ namespace User_Management_3_0
                             // The old value for the audit entry comes from the picked row, and is
                             // empty when no row was picked.
                             MyAudit = objAuditTrial.UserAuditTrial_Create(this.Text, txtGroupName.Text.Trim(), "Group Name Update", Display_DR != null ? Display_DR["GroupName"].ToString() : string.Empty, txtGroupName.Text.Trim(), txtComments.Text.Trim());
+                            if (Display_DR != null) Display_DR["GroupName"] = txtGroupName.Text.Trim();
                         }
                         Functions.DisplayPleaseWaitControl(frmWait, false);
                         // A non-empty string back from the audit trail is shown as an error
