@@ -25,6 +25,10 @@ internal sealed class ProgramDriver : IDisposable
     /// The value of the row to double-click when the search dialog opens.
     /// </summary>
     public string SearchFor;
+    /// <summary>
+    /// The file name to type into a save dialog when one opens.
+    /// </summary>
+    public string SaveAs;
 
     private readonly Timer tmrDialogs = new Timer { Interval = 50 };
     private readonly HashSet<Form> AnsweredForms = new HashSet<Form>();
@@ -150,12 +154,19 @@ internal sealed class ProgramDriver : IDisposable
                 DataGridViewRow dgvRow = dgvRecords.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row.ItemArray.Contains(SearchFor));
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dgvRecords, new object[] { new DataGridViewCellEventArgs(0, dgvRow.Index) });
             }
+            else if (frmOpen.GetType().Name == "DialogForm" && SaveAs != null)
+            {
+                AnsweredForms.Add(frmOpen);
+                FileDialog dlgFile = (FileDialog)Field(frmOpen, "owner");
+                ((ComboBox)Field(dlgFile, "fileNameComboBox", typeof(FileDialog))).Text = SaveAs;
+                ((Button)Field(dlgFile, "openSaveButton", typeof(FileDialog))).PerformClick();
+            }
         }
     }
 
-    private static object Field(object objInstance, string strField)
+    private static object Field(object objInstance, string strField, Type typeDeclaring = null)
     {
-        return objInstance.GetType().GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objInstance);
+        return (typeDeclaring ?? objInstance.GetType()).GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objInstance);
     }
 
     public void Dispose()

@@ -48,6 +48,16 @@ public class ReportTests
             string strAllPages = string.Concat(Enumerable.Range(1, objReader.NumberOfPages).Select(p => Encoding.Default.GetString(objReader.GetPageContent(p))));
             Assert.Contains("user39", strAllPages);
             Assert.DoesNotContain("bobs_user", strAllPages);
+
+            // PRINT SAVES A COPY OF THE REPORT WHERE CHOSEN, THEN CLOSE
+            Report_Viewer frmReport_Viewer = Application.OpenForms.OfType<Report_Viewer>().Single();
+            Assert.EndsWith(" 3.0.0.0", frmReport_Viewer.Text);
+            program.SaveAs = Path.Combine(Path.GetTempPath(), "AuditReportCopy.pdf");
+            File.Delete(program.SaveAs);
+            program.Click(frmReport_Viewer, "cmdPrint");
+            Assert.Equal(File.ReadAllBytes(Directory.GetFiles(PdfFolder).Single()), File.ReadAllBytes(program.SaveAs));
+            program.Click(frmReport_Viewer, "cmdClose");
+            Assert.Empty(Application.OpenForms.OfType<Report_Viewer>());
         }
     }
 

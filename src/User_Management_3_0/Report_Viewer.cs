@@ -263,7 +263,17 @@ namespace User_Management_3_0
 
 		private void cmdPrint_Click(object sender, EventArgs e)
 		{
-			pdfBrowser.ShowSaveAsDialog();
+			try
+			{
+				pdfBrowser.ShowSaveAsDialog();
+			}
+			catch (NotImplementedException)
+			{
+				// Where the browser control has no save-as dialog (Mono), the report's file is saved as from here
+				using (SaveFileDialog dlgSave = new SaveFileDialog { Filter = "PDF Files|*.pdf", FileName = pdfPath.Substring(pdfPath.LastIndexOf("\\") + 1) })
+					if (dlgSave.ShowDialog(this) == DialogResult.OK)
+						File.Copy(pdfPath, dlgSave.FileName, true);
+			}
 		}
 	}
 }
