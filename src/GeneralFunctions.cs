@@ -94,7 +94,7 @@ public class GeneralFunctions
 			}
 			cell.Border = CellBorder;
 			cell.Padding = (float)CellPadding;
-			cell.VerticalAlignment = 1;
+			cell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			result = cell;
 		}
 		catch (Exception e)
@@ -119,9 +119,8 @@ public class GeneralFunctions
 		{
 			using (StreamWriter writer = new StreamWriter(Filepath, true))
 			{
-				// text is used as a format string with the timestamp as {0}; braces in the message
-				// would make Format throw, which is swallowed.
-				writer.WriteLine(string.Format(text, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
+				// {0} in text stands for the timestamp; other braces in the message are written as they are.
+				writer.WriteLine(text.Replace("{0}", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
 				writer.Close();
 			}
 		}
@@ -148,7 +147,7 @@ public class GeneralFunctions
 		{
 			using (StreamWriter writer = new StreamWriter(FilePath, true))
 			{
-				writer.WriteLine(string.Format(text, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
+				writer.WriteLine(text.Replace("{0}", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
 				writer.Close();
 			}
 		}
@@ -249,7 +248,8 @@ public class GeneralFunctions
 			string strActTime = string.Empty;
 			string strActDateTime = string.Empty;
 			string retStr = string.Empty;
-			string strdtSeprator = string.Empty;
+			// A format without a separator still rebuilds the date as yyyy-MM-dd, which parses back.
+			string strdtSeprator = "-";
 			if (strValue == null)
 			{
 				return null;

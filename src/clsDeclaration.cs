@@ -68,8 +68,7 @@ using System.Windows.Forms;
 			public const short Edit = 2;
 
 			/// <summary>
-			/// Access codes combine rights in one value; None shares 5 with Add_Edit_Delete, so the
-			/// two cannot be told apart by value.
+			/// Access codes combine rights in one value; None lies below View, so it grants nothing.
 			/// </summary>
 			public const short Add_Edit = 3;
 
@@ -77,7 +76,7 @@ using System.Windows.Forms;
 
 			public const short Add_Edit_Delete = 5;
 
-			public const short None = 5;
+			public const short None = -1;
 		}
 
 		public class Yes_No

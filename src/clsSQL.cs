@@ -25,6 +25,7 @@ public class clsSQL
             {
                 clsSQLite clsSQLite = new clsSQLite();
                 clsSQLite.GetSqlconnectionString("1", out exp);
+                if (exp != null) throw exp;
                 SQLConnection = new SqlConnection(clsDeclaration.strSQlConnectionString);
                 if (SQLConnection.State == ConnectionState.Open)
                     SQLConnection.Close();
@@ -85,9 +86,8 @@ public class clsSQL
                     if (sp.Direction == ParameterDirection.Output)
                     {
                         // This records the index of the first output parameter. Outputs must
-                        // follow every input and must not sit at index 0; at index 0 the index
-                        // stays 0 and the method returns null.
-                        if (outParamCnt == 0)
+                        // follow every input.
+                        if (paramCnt == 0)
                             outParamCnt = intCnt;
                         paramCnt = paramCnt + 1;
                     }
@@ -100,7 +100,7 @@ public class clsSQL
             }
             sqlComm.ExecuteNonQuery();
 
-            if (outParamCnt > 0)
+            if (paramCnt > 0)
             {
 
                 // Sized by the number of outputs, while the loop below runs from the first output
@@ -138,9 +138,10 @@ public class clsSQL
         }
         finally
         {
-            if (SQLConnection != null)
+            // Only a connection opened here is closed here; a passed one stays open for the caller.
+            if (SQLConnection == null)
             {
-                if (cnn.State == ConnectionState.Closed)
+                if (cnn.State == ConnectionState.Open)
                 {
                     cnn.Close();
                     cnn.Dispose();

@@ -488,10 +488,10 @@ public class clsSQLite
 						{
 							if (sqlDS.Tables[0].Rows.Count > 0)
 							{
-								// Swaps the prefix name for the found name inside the connection
-								// string, e.g. "Plant" becomes "Plant_2023" when that is the
-								// chosen match.
-								clsDeclaration.strSQlConnectionString = clsDeclaration.strSQlConnectionString.Replace(clsDeclaration.DataBaseName, sqlDS.Tables[0].Rows[0]["Name"].ToString());
+								// Swaps the prefix name for the found name in the connection
+								// string's Initial Catalog, e.g. "Plant" becomes "Plant_2023" when
+								// that is the chosen match.
+								clsDeclaration.strSQlConnectionString = clsDeclaration.strSQlConnectionString.Replace("Initial Catalog=" + clsDeclaration.DataBaseName + ";", "Initial Catalog=" + sqlDS.Tables[0].Rows[0]["Name"].ToString() + ";");
 							}
 						}
 						catch(Exception DBcmdEx)
@@ -519,6 +519,12 @@ public class clsSQLite
 						SQLiteConn.Close();
 					}
 				}
+			}
+			else
+			{
+				// No such source: no connection string from an earlier call is left to be used.
+				clsDeclaration.strSQlConnectionString = string.Empty;
+				clsDeclaration.strMasterConnectionString = string.Empty;
 			}
 		}
 		catch (Exception ex)

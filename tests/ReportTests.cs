@@ -62,6 +62,12 @@ public class ReportTests
     }
 
     [Fact]
+    public void Report_DateFormatWithoutASeparator_StillFormatsTheAuditTime()
+    {
+        Assert.Equal("20261214102030", GeneralFunctions.FormatDateTime("2026-12-14 10:20:30", "yyyyMMddHHmmss", "DTT"));
+    }
+
+    [Fact]
     public void Report_WithNoMatchingRows_SaysNoRecordFound()
     {
         using (ProgramDriver program = new ProgramDriver())
