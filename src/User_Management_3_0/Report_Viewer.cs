@@ -187,8 +187,11 @@ namespace User_Management_3_0
 					}
 					catch (Exception ex)
 					{
-						// If FormatDateTime throws here again, the outer catch replaces the whole
+						// The cells of this row already added are made up to a whole row first, so
+						// the error row below keeps the later rows in their columns. If
+						// FormatDateTime throws here again, the outer catch replaces the whole
 						// table with the blank table.
+						objPDFTable.CompleteRow();
 						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(GeneralFunctions.FormatDateTime(dr["LogDateTime"].ToString(), clsDeclaration.Report_Config_DT.Rows[0]["DateFormat"].ToString(), "DTT"), "C", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
 						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(ex.Message, "C", ctntFont, null, 0, 7, 15, false, 0, 0, Element.ALIGN_RIGHT)));
 					}
@@ -205,7 +208,7 @@ namespace User_Management_3_0
 		{
 			// Blank Table Containing only one row
 			PdfPTable ObjPDFTable = new PdfPTable(new float[] { 100 });
-			ObjPDFTable.TotalWidth = pdfDocument.PageSize.Width - fltPageMargin[0] + fltPageMargin[1];
+			ObjPDFTable.TotalWidth = pdfDocument.PageSize.Width - fltPageMargin[0] - fltPageMargin[1];
 			ObjPDFTable.WidthPercentage = 90;
 			ObjPDFTable.HorizontalAlignment = Element.ALIGN_LEFT;
 			ObjPDFTable.LockedWidth = true;
@@ -220,22 +223,26 @@ namespace User_Management_3_0
 		{
 			FontConverter fontConverter = new FontConverter();
 			iTextSharp.text.Font objFont = null;
+			// The converter gives a drawing font, whose name, size and style make the PDF font.
+			System.Drawing.Font drwFont;
+			Color FontColor = Color.Black;
 			try
 			{
-				Color FontColor = ColorTranslator.FromHtml(strFontColor);
+				FontColor = ColorTranslator.FromHtml(strFontColor);
 				if (CheckFonts(strFontDetails))
-					objFont = fontConverter.ConvertFromString(strFontDetails) as iTextSharp.text.Font;
+					drwFont = fontConverter.ConvertFromString(strFontDetails) as System.Drawing.Font;
 				else
 				{
 					strFontDetails = "Arial, 9.75pt";
-					objFont = fontConverter.ConvertFromString(strFontDetails) as iTextSharp.text.Font;
+					drwFont = fontConverter.ConvertFromString(strFontDetails) as System.Drawing.Font;
 				}
 			}
 			catch
 			{
 				strFontDetails = "Arial, 9.75pt";
-				objFont = fontConverter.ConvertFromString(strFontDetails) as iTextSharp.text.Font;
+				drwFont = fontConverter.ConvertFromString(strFontDetails) as System.Drawing.Font;
 			}
+			objFont = FontFactory.GetFont(drwFont.Name, drwFont.SizeInPoints, (int)drwFont.Style, new BaseColor(FontColor.R, FontColor.G, FontColor.B));
 			return objFont;
 		}
 		/// <summary>

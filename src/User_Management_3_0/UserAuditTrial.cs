@@ -89,7 +89,7 @@ namespace User_Management_3_0
                 + "[PValue1] ,[PValue2],[PValue3],[PValue4],[PValue5],[PValue6],[PValue7],[PValue8],[PValue9],[PValue10],"
                 + "[PText1],[PText2],[PText3],[PText4],[PText5],[PText6],[PText7],[PText8],[PText9],[PText10],"
                 + "[CrForeColor],[CrBackColor] ,[AG_NR] ,[CPU_NR] ,[Priority],[Class],[Type],[AP_type] ,[AP_name] ,[AP_par] ,[InfoText] ,[AlarmTag] ,[AckType] ,[Params]) Values('"
-                + LngCounter.ToString() + "', '" + System.DateTime.Now.AddMinutes(clsDeclaration.intOffset).ToString("yyyy-MM-dd HH:mm:ss.000") + "', '2000000','60',1,0,0,0,'" + GeneralFunctions.ReplaceStr1(dtTemp.Rows[0]["ComputerName"].ToString()) + "','User Management 3.0','" + GeneralFunctions.ReplaceStr1(clsDeclaration.LoginName) + "','" + GeneralFunctions.ReplaceStr1(Comments)
+                + LngCounter.ToString() + "', '" + System.DateTime.Now.AddMinutes(clsDeclaration.intOffset).ToString("yyyy-MM-dd HH:mm:ss.000") + "', '2000000','60',1,0,0,0,'" + GeneralFunctions.ReplaceStr1(dtTemp.Rows.Count > 0 ? dtTemp.Rows[0]["ComputerName"].ToString() : System.Environment.MachineName) + "','User Management 3.0','" + GeneralFunctions.ReplaceStr1(clsDeclaration.LoginName) + "','" + GeneralFunctions.ReplaceStr1(Comments)
                 + "','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','','' )";
 
                 if (strOldValue == string.Empty)
@@ -285,6 +285,8 @@ namespace User_Management_3_0
                 if (dtTemp == null) return "CHECK SUM IS NULL";
 
                 if (dtTemp.Rows.Count > 0) LngCounter = (long)System.Convert.ToDouble(dtTemp.Rows[0]["ID"]) + 1;
+                // An empty trail table has no row to copy from, so the copied columns go in empty.
+                else dtTemp.Rows.Add(dtTemp.NewRow());
 
                 if (dtTemp != null) dtTemp.Dispose();
 
