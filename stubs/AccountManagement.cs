@@ -150,7 +150,7 @@ namespace System.DirectoryServices.AccountManagement
         }
     }
 
-    public class PrincipalSearcher
+    public class PrincipalSearcher : IDisposable
     {
         private readonly Principal objQueryFilter;
 
@@ -166,6 +166,10 @@ namespace System.DirectoryServices.AccountManagement
         {
             LocalAccount objAccount = LocalAccountStore.Load().Find(objQueryFilter.SamAccountName, "User");
             return objAccount == null ? null : new UserPrincipal(objAccount);
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -14,7 +14,7 @@ namespace System.DirectoryServices
         public DirectoryServicesCOMException(string message) : base(message) { }
     }
 
-    public class DirectoryEntry
+    public class DirectoryEntry : IDisposable
     {
         /// <summary>
         /// Null for the machine entry (WinNT://machine,computer) that holds the accounts.
@@ -107,6 +107,10 @@ namespace System.DirectoryServices
             objStore.Save();
             strStoredName = Account.Name;
             ChangedProperties.Clear();
+        }
+
+        public void Dispose()
+        {
         }
 
         /// <summary>

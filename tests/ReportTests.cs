@@ -36,7 +36,9 @@ public class ReportTests
             objAuditTrial.UserAuditTrial_Create("USERS", "bobs_user", "User Add", string.Empty, "bobs_user", "other");
             if (Directory.Exists(PdfFolder)) Directory.Delete(PdfFolder, true);
 
-            program.Click(OpenReport(program, "alice"), "cmdReport");
+            Report_Builder frmReport_Builder = OpenReport(program, "alice");
+            Assert.Equal(12F, ProgramDriver.Find(frmReport_Builder, "lblFromDate").Font.Size);
+            program.Click(frmReport_Builder, "cmdReport");
             for (int intWait = 0; intWait < 100 && !(Directory.Exists(PdfFolder) && Directory.GetFiles(PdfFolder).Any()); intWait++)
                 ProgramDriver.Pump(200);
 

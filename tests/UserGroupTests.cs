@@ -50,6 +50,27 @@ public class UserGroupTests
     }
 
     [Fact]
+    public void UserGroup_ListsInDisplayMode2_PassOverGroupsAndUsersWithoutADescription()
+    {
+        using (new ProgramDriver())
+        {
+            DirectoryEntry objMachine = new DirectoryEntry("WinNT://" + Environment.MachineName + ",computer");
+            objMachine.Children.Add("Guests", "group").CommitChanges();
+            objMachine.Children.Add("Guest", "user").CommitChanges();
+            clsDeclaration.Group_Display = 2;
+            try
+            {
+                Assert.Equal(new[] { "Administrators" }, ListedGroups());
+                Assert.Equal(new object[] { "Administrator" }, new Functions().UsersPopulate().Rows.Cast<System.Data.DataRow>().Select(r => r["LoginName"]).ToArray());
+            }
+            finally
+            {
+                clsDeclaration.Group_Display = 0;
+            }
+        }
+    }
+
+    [Fact]
     public void UserGroup_Save_WithoutComments_ShowsItsMessageAndAddsNoGroup()
     {
         using (ProgramDriver program = new ProgramDriver())

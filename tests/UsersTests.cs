@@ -80,6 +80,14 @@ public class UsersTests
             Assert.Equal("RECORD DELETED SUCCESSFULLY", program.Messages.Last());
             Assert.Null(ListedUser("jroe_Demo"));
             Assert.Equal("jroe_Demo", ProgramDriver.AuditRow("User Delete")["RecordName"]);
+
+            // BACK IN ADD MODE AFTER THE FIND AND DELETE: A NEW USER STILL NEEDS A PASSWORD
+            ProgramDriver.Find(frmUsers, "txtUserName").Text = "No Pass";
+            ProgramDriver.Find(frmUsers, "txtLoginName").Text = "nopass";
+            ProgramDriver.Find(frmUsers, "txtComments").Text = "no password";
+            program.Click(frmUsers, "cmdSave");
+            Assert.Equal("PLEASE ENTER PASSWORD.", program.Messages.Last());
+            Assert.Null(ListedUser("nopass_Demo"));
         }
     }
 
@@ -97,7 +105,7 @@ public class UsersTests
     }
 
     [Fact]
-    public void Users_FlagsSavedOnAdd_ComeBackOnFind()
+    public void Users_FlagsSavedOnAdd_ComeBackOnFind_AndAnEditChangesOnlyItsOwnFlags()
     {
         using (ProgramDriver program = new ProgramDriver())
         {
@@ -112,6 +120,15 @@ public class UsersTests
             program.SearchFor = "cannot_Demo";
             program.Click(frmUsers, "cmdFind");
             Assert.Equal(new[] { false, true, true }, new[] { IsChecked(frmUsers, "chkPasswordNeverExpires"), IsChecked(frmUsers, "chkPasswordChange"), IsChecked(frmUsers, "chkAccountDisabled") });
+
+            // EDIT: ENABLED AND NEVER EXPIRES, STILL CANNOT CHANGE ITS PASSWORD
+            ((CheckBox)ProgramDriver.Find(frmUsers, "chkAccountDisabled")).Checked = false;
+            ((CheckBox)ProgramDriver.Find(frmUsers, "chkPasswordNeverExpires")).Checked = true;
+            ProgramDriver.Find(frmUsers, "txtComments").Text = "policy";
+            program.Click(frmUsers, "cmdSave");
+            Assert.Equal("RECORD UPDATED SUCESSFULLY", program.Messages.Last());
+            Assert.Equal(65536 + 64, new DirectoryEntry("WinNT://" + Environment.MachineName + ",computer").Children.Find("cannot_Demo", "User").Properties["Userflags"].Value);
+            Assert.Equal("Never Expires", ProgramDriver.AuditRow("Password Expiry")["NewValue"]);
         }
     }
 

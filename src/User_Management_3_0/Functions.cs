@@ -24,9 +24,9 @@ namespace User_Management_3_0
         //For Resizing the Form with Various Resolutions
         public void SetControlFonts(int Width, int Height, int ParentWidth, int ParentHeight, Control control)
         {
-            // This starts at 10 and is only overwritten when the ratio is below 0.85; at 0.85 or
-            // above every control, not only small ones, is set to 10pt.
-            float fltFontSize = 10;
+            // Each control starts from the design size kept in its Tag, so at 0.85 or above it
+            // keeps that size and repeated calls do not shrink it further.
+            float fltFontSize = 0;
             double ParentArea = ParentWidth * ParentHeight;
             double ObjectArea = Width * Height;
             // Ratio of areas, not of widths: an 800x600 form inside a 1000x1000 parent gives 0.48,
@@ -42,8 +42,13 @@ namespace User_Management_3_0
                 else
                 {
                     //Calculate the Font  Size
+                    try
+                    {
+                        fltFontSize = Convert.ToSingle(c.Tag.ToString().Split('|')[2]);
+                    }
+                    catch { fltFontSize = 0; }
                     if (fltResizePercent < 0.85)
-                        fltFontSize = (float)Math.Floor(c.Font.Size * fltResizePercent);
+                        fltFontSize = (float)Math.Floor(fltFontSize * fltResizePercent);
 
                     //Validate whether Font Size Can't be set to 0 or less than that
                     if (fltFontSize > 0)
@@ -54,7 +59,7 @@ namespace User_Management_3_0
                     {
                         try
                         {
-                            // Tag holds "height|width" as written by SetControl_Height_Width, so
+                            // Tag holds "height|width|font size" as written by SetControl_Height_Width, so
                             // scaling always starts from the stored size and repeated calls do not
                             // shrink a control further. A missing or malformed Tag throws and the
                             // catch leaves that control at its current size.
@@ -73,9 +78,9 @@ namespace User_Management_3_0
             foreach (Control c in control.Controls)
             {
                 // Must run once at the design size before any call to SetControl_Fonts, otherwise
-                // the Tag has no "height|width" pair to scale from. Only direct children are
+                // the Tag has no "height|width|font size" to scale from. Only direct children are
                 // tagged, matching the single-level loop in SetControlFonts.
-                c.Tag = c.Height.ToString() + "|" + c.Width.ToString();
+                c.Tag = c.Height.ToString() + "|" + c.Width.ToString() + "|" + c.Font.Size.ToString();
             }
         }
 
@@ -223,10 +228,9 @@ namespace User_Management_3_0
                     {
                         // Group_Display 0 lists every local group; 1 lists only groups whose
                         // description is "SCADA GROUP"; 2 adds the Administrators group as well. A
-                        // group with no description makes Value null, the loop stops, and the
-                        // error text becomes the last row.
+                        // group with no description is passed over.
                         if (clsDeclaration.Group_Display > 0 && clsDeclaration.Group_Display <= 2)
-                            if (childEntry.Properties["Description"].Value.ToString() == "SCADA GROUP")
+                            if (Convert.ToString(childEntry.Properties["Description"].Value) == "SCADA GROUP")
                             {
                                 dtUserGrps.Rows.Add();
                                 dtUserGrps.Rows[dtUserGrps.Rows.Count - 1][0] = childEntry.Name;
@@ -280,14 +284,14 @@ namespace User_Management_3_0
                         // directory search even when it is not listed.
                         string GrpName = GetGroups(childEntry.Name);
                         if (clsDeclaration.Group_Display > 0 && clsDeclaration.Group_Display <= 2)
-                            if (childEntry.Properties["Description"].Value.ToString() == "SCADA USER")
+                            if (Convert.ToString(childEntry.Properties["Description"].Value) == "SCADA USER")
                             {
                                 dtUsers.Rows.Add();
                                 dtUsers.Rows[dtUsers.Rows.Count - 1]["GroupName"] = GrpName;
                                 fl = true;
                             }
 
-                        if (clsDeclaration.Group_Display == 2)
+                        if (clsDeclaration.Group_Display == 2 && fl == false)
                             if (childEntry.Name.ToUpper() == "Administrator".ToUpper())
                             {
                                 dtUsers.Rows.Add();
@@ -305,8 +309,7 @@ namespace User_Management_3_0
                         if (fl)
                         {
                             // With Group_Display 2, a user that is both "SCADA USER" and
-                            // Administrator gets two rows, and only the second one has these
-                            // columns filled.
+                            // Administrator gets one row.
                             dtUsers.Rows[dtUsers.Rows.Count - 1]["UserName"] = childEntry.Properties["FullName"].Value;
                             dtUsers.Rows[dtUsers.Rows.Count - 1]["LoginName"] = childEntry.Properties["Name"].Value.ToString();
                             dtUsers.Rows[dtUsers.Rows.Count - 1]["Status"] = IsAccountDisabled(childEntry.Properties["Name"].Value.ToString());
@@ -370,6 +373,9 @@ namespace User_Management_3_0
                         result = result + ",";
                     result = result + group;
                 }
+                oUserPrincipal.Dispose();
+                oPrincipalSearcher.Dispose();
+                oPrincipalContext.Dispose();
             }
             catch { }
             return result;
@@ -407,6 +413,9 @@ namespace User_Management_3_0
 
                 if (oUserPrincipal.IsAccountLockedOut())
                     result = "Locked";
+                oUserPrincipal.Dispose();
+                oPrincipalSearcher.Dispose();
+                oPrincipalContext.Dispose();
             }
             catch { }
             return result;

@@ -89,6 +89,7 @@ namespace User_Management_3_0
             // All toolbar buttons except Refresh start hidden in the designer, and this form never
             // shows them itself.
             Functions.SetFormToolBarAccess(toolStrip, this.Tag.ToString(), out exception);
+            if (exception != null) MessageBox.Show(exception.Message, this.Text, buttons, MessageBoxIcon.Error);
             // RESIZE THE CONTROLS ACCORDING TO THE FORM 
             _form_resize._get_initial_size(tblFormTable);
 
@@ -189,7 +190,7 @@ namespace User_Management_3_0
 
                             // New groups are created under the typed name with a fixed
                             // description, and the comment goes only to the audit trail.
-                            newGrp = grpEntry.Children.Add(txtGroupName.Text, "group");
+                            newGrp = grpEntry.Children.Add(txtGroupName.Text.Trim(), "group");
                             newGrp.Invoke("Put", new object[] { "Description", "SCADA GROUP" });
                             // The directory change is committed before the audit entry is written,
                             // so an audit error message appears after the group already exists.
@@ -199,7 +200,7 @@ namespace User_Management_3_0
                         }
                         else
                         {
-                            newGrp.Rename(txtGroupName.Text.ToString());
+                            newGrp.Rename(txtGroupName.Text.Trim());
                             newGrp.CommitChanges();
 
                             // The old value for the audit entry comes from the picked row, and is
@@ -221,6 +222,8 @@ namespace User_Management_3_0
                             MessageBox.Show("RECORD ADDED SUCESSFULLY", this.Text, buttons, MessageBoxIcon.Information);
                             cmdRefresh_Click(null, null);
                         }
+                        newGrp.Dispose();
+                        grpEntry.Dispose();
                     }
                     else
                         MessageBox.Show("UNABLE TO FIND DIRECTORYENTRY", this.Text, buttons, MessageBoxIcon.Error);
@@ -267,6 +270,7 @@ namespace User_Management_3_0
             objSearchRecord.ParameterCode = this.Tag.ToString();
             objSearchRecord.MasterForm = this;
             objSearchRecord.ShowDialog();
+            objSearchRecord.Dispose();
         }
         #endregion
 
@@ -314,6 +318,7 @@ namespace User_Management_3_0
                         // The group is removed at once, and the audit entry is written only
                         // afterwards.
                         grpEntry.Children.Remove(newGrp);
+                        newGrp.Dispose();
 
                         string MyAudit = objAuditTrial.UserAuditTrial_Create(this.Text, GroupName, "Group Name Delete", string.Empty, string.Empty, txtComments.Text.Trim());
                         Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -330,6 +335,7 @@ namespace User_Management_3_0
                         Functions.DisplayPleaseWaitControl(frmWait, false);
                         MessageBox.Show("UNABLE TO FIND SELECTED GROUP", this.Text, buttons, MessageBoxIcon.Error);
                     }
+                    grpEntry.Dispose();
 
                 }
 

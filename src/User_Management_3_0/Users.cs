@@ -22,8 +22,8 @@ namespace User_Management_3_0
         private DataRow Display_DR;
         private String UserLoginName;
         /// <summary>
-        /// True while adding, when a password is required. It is set false after Find so an
-        /// existing password can be kept.
+        /// True while adding, when a password is required. It is set false once Find shows a
+        /// record, so an existing password can be kept, and true again by cmdRefresh_Click.
         /// </summary>
         private Boolean blnPassword = true;
         /// <summary>
@@ -81,6 +81,7 @@ namespace User_Management_3_0
             frmWait = Functions.AddPleaseWaitControl(this);
 
             Functions.SetFormToolBarAccess(toolStrip, this.Tag.ToString(), out exception);
+            if (exception != null) MessageBox.Show(exception.Message, this.Text, buttons, MessageBoxIcon.Error);
         }
 
         private void Users_Resize(object sender, EventArgs e)
@@ -331,12 +332,12 @@ namespace User_Management_3_0
                                 // Display_DR keeps the old name until the audit step updates it.
                                 if (txtLoginName.Text.ToString().Trim() != Display_DR["LoginName"].ToString())
                                 {
-                                    newUser.Rename(txtLoginName.Text.ToString());
+                                    newUser.Rename(txtLoginName.Text.Trim());
                                     blnEdit = true;
                                 }
                                 if (txtUserName.Text.ToString().Trim() != Display_DR["UserName"].ToString())
                                 {
-                                    newUser.Properties["FullName"].Add(txtUserName.Text.Trim());
+                                    newUser.Properties["FullName"].Value = txtUserName.Text.Trim();
                                     blnEdit = true;
                                 }
 
@@ -351,11 +352,24 @@ namespace User_Management_3_0
                                 }
                                 // Tag holds the value loaded with the record as a Boolean.
                                 // cmdRefresh_Click and DisplayRecord always set it, and the cast
-                                // throws if it holds anything else.
+                                // throws if it holds anything else. Each box sets or clears only
+                                // its own Userflags bit.
                                 if (chkAccountDisabled.Checked != (Boolean)chkAccountDisabled.Tag)
                                 {
-                                    if (chkAccountDisabled.Checked) newUser.Properties["Userflags"].Add(2);
-                                    else newUser.Properties["Userflags"].Add(0);
+                                    if (chkAccountDisabled.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 2;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~2;
+                                    blnEdit = true;
+                                }
+                                if (chkPasswordChange.Checked != (Boolean)chkPasswordChange.Tag)
+                                {
+                                    if (chkPasswordChange.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 64;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~64;
+                                    blnEdit = true;
+                                }
+                                if (chkPasswordNeverExpires.Checked != (Boolean)chkPasswordNeverExpires.Tag)
+                                {
+                                    if (chkPasswordNeverExpires.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 65536;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~65536;
                                     blnEdit = true;
                                 }
                                 // Only unlocking is acted on. The box is enabled only while the
@@ -367,9 +381,9 @@ namespace User_Management_3_0
                                     {
                                         PrincipalContext oPrincipalContext = new PrincipalContext(ContextType.Machine);
                                         UserPrincipal UserINFO = new UserPrincipal(oPrincipalContext);
-                                        // The lookup uses the stored login name rather than the
-                                        // text box.
-                                        UserINFO.SamAccountName = UserLoginName;
+                                        // The lookup uses the name the account has now, as a
+                                        // rename above has already taken effect.
+                                        UserINFO.SamAccountName = newUser.Name;
 
                                         PrincipalSearcher searcher = new PrincipalSearcher(UserINFO);
                                         UserINFO = searcher.FindOne() as UserPrincipal;
@@ -459,6 +473,30 @@ namespace User_Management_3_0
                                         // baseline.
                                         chkAccountDisabled.Tag = chkAccountDisabled.Checked;
                                     }
+                                    if (chkPasswordChange.Checked != (Boolean)chkPasswordChange.Tag)
+                                    {
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Password Change", (Boolean)chkPasswordChange.Tag ? "Cannot Change" : "Can Change", chkPasswordChange.Checked ? "Cannot Change" : "Can Change", txtComments.Text.Trim());
+                                        if (strError != String.Empty)
+                                        {
+                                            Functions.DisplayPleaseWaitControl(frmWait, false);
+                                            MessageBox.Show(strError, this.Text + ":- Password Change Audit", buttons, MessageBoxIcon.Error);
+                                            return;
+                                        }
+
+                                        chkPasswordChange.Tag = chkPasswordChange.Checked;
+                                    }
+                                    if (chkPasswordNeverExpires.Checked != (Boolean)chkPasswordNeverExpires.Tag)
+                                    {
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Password Expiry", (Boolean)chkPasswordNeverExpires.Tag ? "Never Expires" : "Expires", chkPasswordNeverExpires.Checked ? "Never Expires" : "Expires", txtComments.Text.Trim());
+                                        if (strError != String.Empty)
+                                        {
+                                            Functions.DisplayPleaseWaitControl(frmWait, false);
+                                            MessageBox.Show(strError, this.Text + ":- Password Expiry Audit", buttons, MessageBoxIcon.Error);
+                                            return;
+                                        }
+
+                                        chkPasswordNeverExpires.Tag = chkPasswordNeverExpires.Checked;
+                                    }
                                     if (chkAccountLocked.Checked != (Boolean)chkAccountLocked.Tag)
                                     {
                                         strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Account Lock Status", (Boolean)chkAccountLocked.Tag ? "Locked" : "Unlocked", chkAccountLocked.Checked ? "Locked" : "Unlocked", txtComments.Text.Trim());
@@ -532,6 +570,9 @@ namespace User_Management_3_0
             chkAccountLocked.Enabled = true;
             chkAccountLocked.Tag = false;
 
+            chkPasswordChange.Tag = false;
+            chkPasswordNeverExpires.Tag = false;
+
             //User must change password on next logon
             chkNextLogon.Checked = false;
             chkNextLogon.Enabled = true;
@@ -543,6 +584,10 @@ namespace User_Management_3_0
             //Password Never Expires
             chkPasswordNeverExpires.Checked = false;
             chkPasswordNeverExpires.Enabled = true;
+
+            // Add mode shows the password rows again and requires a password.
+            DefaultControls(1);
+            blnPassword = true;
 
             // by default
             chkAccountLocked.Enabled = false;
@@ -595,10 +640,14 @@ namespace User_Management_3_0
             frmSearchRecord.ParameterCode = this.Tag.ToString();
             frmSearchRecord.MasterForm = this;
             frmSearchRecord.ShowDialog();
-            // This runs after the dialog closes whether or not a record was chosen, hiding the
-            // password and next-logon rows and switching off the password requirement.
-            DefaultControls(0);
-            blnPassword = false;
+            frmSearchRecord.Dispose();
+            // Once a record is shown, the password and next-logon rows are hidden and the
+            // password requirement is switched off; a cancelled search leaves add mode as it was.
+            if (Display_DR != null)
+            {
+                DefaultControls(0);
+                blnPassword = false;
+            }
         }
 
         private void cmdDelete_Click(object sender, EventArgs e)
@@ -737,9 +786,14 @@ namespace User_Management_3_0
 
                 chkPasswordChange.Checked = UserINFO.UserCannotChangePassword;
                 chkPasswordNeverExpires.Checked = UserINFO.PasswordNeverExpires;
+                chkPasswordChange.Tag = chkPasswordChange.Checked;
+                chkPasswordNeverExpires.Tag = chkPasswordNeverExpires.Checked;
 
                 cmdAdd.Enabled = true;
+                UserINFO.Dispose();
             }
+            searcher.Dispose();
+            oPrincipalContext.Dispose();
         }
 
         /// <summary>
