@@ -23,26 +23,26 @@ public class GeneralFunctions
 		{
 			','
 		});
-		int iFontStyle = 0;
+		int iFontStyle = iTextSharp.text.Font.NORMAL;
 		if (fontproperties != null && fontproperties.Length >= 3)
 		{
 			if (fontproperties[2].Contains("Bold"))
 			{
-				// 1 is the bold style value; only the third part is checked for "Bold".
-				iFontStyle = 1;
+				// Only the third part is checked for "Bold".
+				iFontStyle = iTextSharp.text.Font.BOLD;
 			}
 		}
 		// Strips "pt" and parses with the current culture, so "10.5pt" depends on the decimal
 		// separator.
 		float iFontSize = System.Convert.ToSingle(System.Convert.ToDouble(fontproperties[1].Replace("pt", string.Empty)));
 		Color objColor = ColorTranslator.FromHtml(strFontColor);
-		objFont = FontFactory.GetFont(fontproperties[0], iFontSize, iFontStyle, new BaseColor((int)objColor.R, (int)objColor.G, (int)objColor.B));
+		objFont = FontFactory.GetFont(fontproperties[0], iFontSize, iFontStyle, new BaseColor(objColor.R, objColor.G, objColor.B));
 	}
 	
 	/// <summary>
-	/// CellBorder 15 draws all four sides; spans and height apply only when above 1 and above 0.
+	/// CellBorder BOX draws all four sides; spans and height apply only when above 1 and above 0.
 	/// </summary>
-	public PdfPCell SetCellText(string strData, string strAligment, iTextSharp.text.Font ftFont, BaseColor BackgroundColor, int rowSpan = 0, int colSpan = 0, int CellBorder = 15, bool FontBold = false, int UnderLine = 0, int CellHeight = 0, int CellPadding = 2)
+	public PdfPCell SetCellText(string strData, string strAligment, iTextSharp.text.Font ftFont, BaseColor BackgroundColor, int rowSpan = 0, int colSpan = 0, int CellBorder = iTextSharp.text.Rectangle.BOX, bool FontBold = false, int UnderLine = 0, int CellHeight = 0, int CellPadding = 2)
 	{
 		PdfPCell result;
 		try
@@ -50,31 +50,30 @@ public class GeneralFunctions
 			iTextSharp.text.Font font = ftFont;
 			if (FontBold && UnderLine == 0)
 			{
-				// Style bits: 1 bold, 4 underline, so 5 is both; other UnderLine values leave the
-				// font unchanged.
-				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, 1);
+				// Other UnderLine values leave the font unchanged.
+				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, iTextSharp.text.Font.BOLD);
 			}
 			else if (FontBold && UnderLine == 1)
 			{
-				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, 1 + 4);
+				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, iTextSharp.text.Font.BOLD | iTextSharp.text.Font.UNDERLINE);
 			}
 			else if (!FontBold && UnderLine == 1)
 			{
-				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, 4);
+				font = new iTextSharp.text.Font(ftFont.BaseFont, ftFont.Size, iTextSharp.text.Font.UNDERLINE);
 			}
 			PdfPCell cell = new PdfPCell(new Phrase(strData, font));
 			if (strAligment == "C")
 			{
-				// Alignment codes map C to 1, L to 0, R to 2; any other letter keeps the default.
-				cell.HorizontalAlignment = 1;
+				// Any other letter keeps the default alignment.
+				cell.HorizontalAlignment = Element.ALIGN_CENTER;
 			}
 			else if (strAligment == "L")
 			{
-				cell.HorizontalAlignment = 0;
+				cell.HorizontalAlignment = Element.ALIGN_LEFT;
 			}
 			else if (strAligment == "R")
 			{
-				cell.HorizontalAlignment = 2;
+				cell.HorizontalAlignment = Element.ALIGN_RIGHT;
 			}
 			if (colSpan > 1)
 			{
@@ -86,14 +85,14 @@ public class GeneralFunctions
 			}
 			if (CellHeight > 0)
 			{
-				cell.FixedHeight = (float)CellHeight;
+				cell.FixedHeight = CellHeight;
 			}
 			if (BackgroundColor != null)
 			{
 				cell.BackgroundColor = BackgroundColor;
 			}
 			cell.Border = CellBorder;
-			cell.Padding = (float)CellPadding;
+			cell.Padding = CellPadding;
 			cell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			result = cell;
 		}
@@ -246,7 +245,6 @@ public class GeneralFunctions
 		{
 			string strActDate = string.Empty;
 			string strActTime = string.Empty;
-			string strActDateTime = string.Empty;
 			string retStr = string.Empty;
 			// A format without a separator still rebuilds the date as yyyy-MM-dd, which parses back.
 			string strdtSeprator = "-";
@@ -257,19 +255,19 @@ public class GeneralFunctions
 			DateTime objTmp = Convert.ToDateTime(strValue);
 			// The separator is taken from the target format so the rebuilt string parses back in
 			// the same style.
-			if (strDateFormat.ToString().Contains("/"))
+			if (strDateFormat.Contains("/"))
 			{
 				strdtSeprator = "/";
 			}
-			else if (strDateFormat.ToString().Contains("-"))
+			else if (strDateFormat.Contains("-"))
 			{
 				strdtSeprator = "-";
 			}
-			else if (strDateFormat.ToString().Contains("."))
+			else if (strDateFormat.Contains("."))
 			{
 				strdtSeprator = ".";
 			}
-			else if (strDateFormat.ToString().Contains(" "))
+			else if (strDateFormat.Contains(" "))
 			{
 				strdtSeprator = " ";
 			}

@@ -155,7 +155,7 @@ public class clsPageHeader : PdfPageEventHelper
             rTable.WidthPercentage = 100;
 
             GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["ReportNameFont"].ToString(), "Black", out DataFont);
-            rTable.AddCell(GeneralFunctions.SetCellText(clsDeclaration.Report_Config_DT.Rows[0]["ReportName"].ToString(), "C", DataFont, null, 0, 0, 0, false, 0, 0, 2));
+            rTable.AddCell(GeneralFunctions.SetCellText(clsDeclaration.Report_Config_DT.Rows[0]["ReportName"].ToString(), "C", DataFont, null, 0, 0, Rectangle.NO_BORDER, false, 0, 0, 2));
             rTable.WriteSelectedRows(0, -1, 40, document.PageSize.Height - 80, writer.DirectContent);
             #endregion
 
@@ -171,16 +171,16 @@ public class clsPageHeader : PdfPageEventHelper
             // The flags are compared as the strings "0" and "1". When both are "0", or hold any
             // other value, no sign-off cell is added.
             if (clsDeclaration.Report_Config_DT.Rows[0]["ApprovedBy"].ToString() == "0" && clsDeclaration.Report_Config_DT.Rows[0]["VerifiedBy"].ToString() == "1")
-                rTable.AddCell(GeneralFunctions.SetCellText("Verified By: -_______________________________", "L", DataFont, null, 0, 2, 0, false, 0, 0, 8));
+                rTable.AddCell(GeneralFunctions.SetCellText("Verified By: -_______________________________", "L", DataFont, null, 0, 2, Rectangle.NO_BORDER, false, 0, 0, 8));
             else if (clsDeclaration.Report_Config_DT.Rows[0]["ApprovedBy"].ToString() == "1" && clsDeclaration.Report_Config_DT.Rows[0]["VerifiedBy"].ToString() == "0")
-                rTable.AddCell(GeneralFunctions.SetCellText("Approved By: -_______________________________", "L", DataFont, null, 0, 2, 0, false, 0, 0, 8));
+                rTable.AddCell(GeneralFunctions.SetCellText("Approved By: -_______________________________", "L", DataFont, null, 0, 2, Rectangle.NO_BORDER, false, 0, 0, 8));
             else if (clsDeclaration.Report_Config_DT.Rows[0]["ApprovedBy"].ToString() == "1" && clsDeclaration.Report_Config_DT.Rows[0]["VerifiedBy"].ToString() == "1")
-                rTable.AddCell(GeneralFunctions.SetCellText("Verified By: -_______________________________          Approved By: -_______________________________", "L", DataFont, null, 0, 2, 0, false, 0, 0, 8));
+                rTable.AddCell(GeneralFunctions.SetCellText("Verified By: -_______________________________          Approved By: -_______________________________", "L", DataFont, null, 0, 2, Rectangle.NO_BORDER, false, 0, 0, 8));
 
             GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["FooterFont"].ToString(), "Black", out DataFont);
-            rTable.AddCell(GeneralFunctions.SetCellText(clsDeclaration.Report_Config_DT.Rows[0]["FooterNote"].ToString(), "L", DataFont, null, 0, 2, 1, false, 0, 0, 10));
-            rTable.AddCell(GeneralFunctions.SetCellText("Print DateTime:- " + PrintTime, "L", DataFont, null, 0, 1, 0, false, 0, 0, 5));
-            rTable.AddCell(GeneralFunctions.SetCellText("", "L", DataFont, null, 0, 1, 1, false, 0, 0, 5));
+            rTable.AddCell(GeneralFunctions.SetCellText(clsDeclaration.Report_Config_DT.Rows[0]["FooterNote"].ToString(), "L", DataFont, null, 0, 2, Rectangle.TOP_BORDER, false, 0, 0, 10));
+            rTable.AddCell(GeneralFunctions.SetCellText("Print DateTime:- " + PrintTime, "L", DataFont, null, 0, 1, Rectangle.NO_BORDER, false, 0, 0, 5));
+            rTable.AddCell(GeneralFunctions.SetCellText("", "L", DataFont, null, 0, 1, Rectangle.TOP_BORDER, false, 0, 0, 5));
             // The footer table's top edge is 120 points above the page bottom.
             rTable.WriteSelectedRows(0, -1, 40, document.PageSize.GetBottom(120), writer.DirectContent);
             try

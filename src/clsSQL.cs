@@ -52,7 +52,6 @@ public class clsSQL
     public String[] ExecuteSP(string strStoredProc, SqlParameter[] sqlParams, SqlConnection SQLConnection)
     {
         int intCnt = 0;
-        int intReturnCnt = 0;
         SqlConnection cnn;
         int paramCnt = 0;
         int outParamCnt = 0;
@@ -217,7 +216,6 @@ public class clsSQL
         // connection by itself.
         DataTable mDatatable = new DataTable();
         SqlConnection conn = null;
-        DataSet dset = new DataSet();
         SqlDataAdapter mDataAdapter = new SqlDataAdapter();
         try
         {
@@ -269,7 +267,6 @@ public class clsSQL
     {
         DataSet mDataset = new DataSet();
         SqlConnection conn = null;
-        DataSet dset = new DataSet();
         SqlDataAdapter mDataAdapter = new SqlDataAdapter();
         try
         {

@@ -50,7 +50,7 @@ public class clsSQLite
 		string result;
 		try
 		{
-			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
+			strDBPath = GeneralFunctions.Application_Path() + "\\UM_3_0.db";
 			// This local connection shadows the field, so the finally-style cleanup in other
 			// methods never sees it; it is closed here only when Open succeeded.
 			SQLiteConnection SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
@@ -80,17 +80,16 @@ public class clsSQLite
 		DataTable result;
 		try
 		{
-			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
+			strDBPath = GeneralFunctions.Application_Path() + "\\UM_3_0.db";
 
 			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
 			SQLiteConn.Open();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SQLiteParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SQLiteParameter cmdParameter = array[i];
+					SQLiteParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -140,10 +139,9 @@ public class clsSQLite
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SQLiteParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SQLiteParameter cmdParameter = array[i];
+					SQLiteParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -184,17 +182,16 @@ public class clsSQLite
 		DataSet result;
 		try
 		{
-			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
+			strDBPath = GeneralFunctions.Application_Path() + "\\UM_3_0.db";
 
 			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword);
 			SQLiteConn.Open();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SqlParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SqlParameter cmdParameter = array[i];
+					SqlParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -240,16 +237,15 @@ public class clsSQLite
 		int result;
 		try
 		{
-			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
+			strDBPath = GeneralFunctions.Application_Path() + "\\UM_3_0.db";
 			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
 			SQLiteConn.Open();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SQLiteParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SQLiteParameter cmdParameter = array[i];
+					SQLiteParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -292,10 +288,9 @@ public class clsSQLite
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SQLiteParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SQLiteParameter cmdParameter = array[i];
+					SQLiteParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -331,17 +326,16 @@ public class clsSQLite
 		long result;
 		try
 		{
-			strDBPath = GeneralFunctions.Application_Path().ToString() + "\\UM_3_0.db";
+			strDBPath = GeneralFunctions.Application_Path() + "\\UM_3_0.db";
 			SQLiteConn = new SQLiteConnection("data source =" + strDBPath + ";Password =" + strDBPassword, true);
 			SQLiteConn.Open();
 			this.SQLTransaction = SQLiteConn.BeginTransaction();
 			MyCommand = new SQLiteCommand(strQuery, SQLiteConn);
 			if (sqlParams != null && sqlParams.Length > 0)
 			{
-				SqlParameter[] array = sqlParams;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < sqlParams.Length; i++)
 				{
-					SqlParameter cmdParameter = array[i];
+					SqlParameter cmdParameter = sqlParams[i];
 					MyCommand.Parameters.AddWithValue(cmdParameter.ParameterName, cmdParameter.Value);
 				}
 			}
@@ -440,11 +434,9 @@ public class clsSQLite
 
 				try
 				{
-					short Source_SourceType = 0;
-
 					// When the selected destination is not 0, the configured database name is
 					// treated as a prefix and the actual database is looked up on the server.
-					if (Source_SourceType.ToString() != clsDeclaration.Destination_Selected)
+					if (clsDeclaration.Destination.UMA_DB.ToString() != clsDeclaration.Destination_Selected)
 					{
 						Application_DT = GetSQLiteDataTable("SELECT * FROM Application_Config", null, out exception);
 						if (Application_DT != null)
@@ -478,10 +470,9 @@ public class clsSQLite
 						// concatenated because ORDER BY cannot take a parameter.
 						string strDBQuery = "SELECT Top 1 Name from sys.databases where database_id > 4 and name like @DBName order by create_date " + strOrderType;
 						SqlConnection DBConn = new SqlConnection(clsDeclaration.strMasterConnectionString);
-						SqlCommand DBcmd = new SqlCommand(strDBQuery, DBConn);
 						SqlDataAdapter sqlDA2 = new SqlDataAdapter(strDBQuery, DBConn);
 						sqlDA2.SelectCommand.CommandType = CommandType.Text;
-						sqlDA2.SelectCommand.Parameters.AddWithValue("@DBName", clsDeclaration.DataBaseName.ToString() + "%");
+						sqlDA2.SelectCommand.Parameters.AddWithValue("@DBName", clsDeclaration.DataBaseName + "%");
 						DataSet sqlDS = new DataSet();
 						sqlDA2.Fill(sqlDS);
 						try
