@@ -16,11 +16,9 @@ namespace User_Management_3_0
         {
             string strQuery = string.Empty;
 
-            short shortDestination_Selected = 0;
-
             //  Built In Database --------------------------------------------- >
 
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.UMA_DB.ToString() == clsDeclaration.Destination_Selected)
             {
                 strQuery = @" INSERT INTO UserAuditTrail(LogDateTime,LoginName,FormName,RecordName,Parameter,OldValue,NewValue,UserComments) ";
 
@@ -36,15 +34,13 @@ namespace User_Management_3_0
 
             // To SQL Server  ------------------------------------------------------------------->
 
-            shortDestination_Selected = 6;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.Rcokwell.ToString() == clsDeclaration.Destination_Selected)
             {
                 strTemp = " Record Name: -" + strRecordName + ", Parameter: -" + strParameter + ", Old Value: -" + strOldValue + ", New Value: -" + strNewValue + ", Comments: -" + Comments;
 
                 strQuery = "INSERT INTO EVENT([RecordID],[ParentID],[SequenceNumber],[MessageText],[ChainTime],[TimeStmp],[Audience],[Severity],[Verbosity],[Location],[Provider],[UserID],[UserFullName])";
 
-                strQuery = strQuery + @" VALUES('" + System.Guid.NewGuid().ToString() + @"','00000000-0000-0000-0000-000000000000','0','" + GeneralFunctions.ReplaceStr1(strTemp) + "','" + System.DateTime.Now.AddMinutes(clsDeclaration.intOffset).ToString("yyyy-MM-dd HH:mm:ss.000") + @"','" + System.Convert.ToDateTime(System.DateTime.Now.AddMinutes(clsDeclaration.intOffset)).ToString("yyyy-MM-dd HH:mm:ss.000") + @"','4','4','0','" + GeneralFunctions.ReplaceStr1(System.Net.Dns.GetHostName().ToString()) + @"','FactoryTalk View Studio','" + GeneralFunctions.ReplaceStr1(clsDeclaration.LoginName) + @"','') ";
+                strQuery = strQuery + @" VALUES('" + System.Guid.NewGuid().ToString() + @"','00000000-0000-0000-0000-000000000000','0','" + GeneralFunctions.ReplaceStr1(strTemp) + "','" + System.DateTime.Now.AddMinutes(clsDeclaration.intOffset).ToString("yyyy-MM-dd HH:mm:ss.000") + @"','" + System.DateTime.Now.AddMinutes(clsDeclaration.intOffset).ToString("yyyy-MM-dd HH:mm:ss.000") + @"','4','4','0','" + GeneralFunctions.ReplaceStr1(System.Net.Dns.GetHostName()) + @"','FactoryTalk View Studio','" + GeneralFunctions.ReplaceStr1(clsDeclaration.LoginName) + @"','') ";
 
                 clsSQL.ExcuteNonSQL(strQuery, null, out exception);
 
@@ -54,9 +50,7 @@ namespace User_Management_3_0
 
             //  To FTView Single User & Multi User ------------------------------ >
 
-            shortDestination_Selected = 1;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.WinCC_7_5_SP_1.ToString() == clsDeclaration.Destination_Selected)
             {
 
                 long LngCounter = 1;
@@ -106,14 +100,12 @@ namespace User_Management_3_0
 
             // To FTView Single User Only  ------------------------------------->
 
-            shortDestination_Selected = 2;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP1.ToString() == clsDeclaration.Destination_Selected)
             {
 
                 long LngCounter = 1;
 
-                string strComputerName = System.Environment.MachineName.ToString();
+                string strComputerName = System.Environment.MachineName;
 
                 strQuery = "Select Top 1 [Counter],ComputerName From MsArcLong Order By Counter Desc";
 
@@ -159,14 +151,12 @@ namespace User_Management_3_0
 
             // To FTView Client + Server  -------------------------------------- >
 
-            shortDestination_Selected = 3;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP1_StateText.ToString() == clsDeclaration.Destination_Selected)
             {
 
                 long LngCounter = 1;
 
-                string strComputerName = System.Environment.MachineName.ToString();
+                string strComputerName = System.Environment.MachineName;
 
                 strQuery = "Select Top 1 [Counter],ComputerName From MsArcLong Order By Counter Desc";
 
@@ -213,14 +203,12 @@ namespace User_Management_3_0
 
             // To FTView Distributed  ------------------------------------------ >
 
-            shortDestination_Selected = 4;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP1_CommentsText.ToString() == clsDeclaration.Destination_Selected)
             {
 
                 long LngCounter = 1;
 
-                string strComputerName = System.Environment.MachineName.ToString();
+                string strComputerName = System.Environment.MachineName;
 
                 strQuery = "Select Top 1 [Counter],ComputerName From MsArcLong Order By Counter Desc";
 
@@ -265,9 +253,7 @@ namespace User_Management_3_0
 
             }
 
-            shortDestination_Selected = 5;
-
-            if (shortDestination_Selected.ToString() == clsDeclaration.Destination_Selected)
+            if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP2.ToString() == clsDeclaration.Destination_Selected)
             {
 
                 long LngCounter = 1;
@@ -320,19 +306,12 @@ namespace User_Management_3_0
         public string GenerateHashCode(string strvalue)
         {
 
-            string returned = string.Empty;
-            System.Security.Cryptography.SHA1 sha1;
-            sha1 = System.Security.Cryptography.SHA1.Create();
+            System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create();
 
             byte[] inBytes = System.Text.Encoding.UTF8.GetBytes(strvalue);
             byte[] outBytes = sha1.ComputeHash(inBytes, 0, inBytes.Length);
 
-            string hash = System.BitConverter.ToString(outBytes).Replace("-", "");
-
-
-            returned = hash;
-
-            return returned;
+            return System.BitConverter.ToString(outBytes).Replace("-", "");
         }
     }
 }
