@@ -121,8 +121,6 @@ namespace User_Management_3_0
         {
             DateTime Tthen;
             DateTime Tnow = System.DateTime.Now;
-            Tnow.AddSeconds(1.1574074074074073e-05);
-            Tnow = System.DateTime.Now;
             Tnow = Tnow.AddSeconds(1.1574074074074073e-05);
             Tthen = Tnow.AddSeconds(dblSecs);
             // Busy-waits while pumping messages so the UI keeps repainting; user input and timer
@@ -148,9 +146,9 @@ namespace User_Management_3_0
             objKeyBoard.objActiveTextBox.Text = objControl.Text; //object text should not be blanked.
             // Relies on the naming rule that textbox "txtX" has a matching label "lblX" on the
             // same form; if none is found ctrControls is empty and indexing it throws.
-            string cName = objControl.Name.ToString().Replace("txt", "lbl");
+            string cName = objControl.Name.Replace("txt", "lbl");
             Control[] ctrControls = objActiveForm.Controls.Find(cName, true);
-            objKeyBoard.ControlNameText = ctrControls[0].Text.ToString();
+            objKeyBoard.ControlNameText = ctrControls[0].Text;
             objKeyBoard.Show();
         }
 
@@ -272,12 +270,12 @@ namespace User_Management_3_0
             try
             {
                 DirectoryEntry root = new DirectoryEntry("WinNT://" + Environment.MachineName + ",Computer");
-                bool fl = false;
+                bool blnListed = false;
                 foreach (DirectoryEntry childEntry in root.Children)
                 {
-                    // fl marks that a row for this user was added in this pass, so the remaining
-                    // columns are written to that last row only.
-                    fl = false;
+                    // blnListed marks that a row for this user was added in this pass, so the
+                    // remaining columns are written to that last row only.
+                    blnListed = false;
                     if (childEntry.SchemaClassName == "User")
                     {
                         // Looked up for every user before filtering, so each user costs a
@@ -288,25 +286,25 @@ namespace User_Management_3_0
                             {
                                 dtUsers.Rows.Add();
                                 dtUsers.Rows[dtUsers.Rows.Count - 1]["GroupName"] = GrpName;
-                                fl = true;
+                                blnListed = true;
                             }
 
-                        if (clsDeclaration.Group_Display == 2 && fl == false)
+                        if (clsDeclaration.Group_Display == 2 && blnListed == false)
                             if (childEntry.Name.ToUpper() == "Administrator".ToUpper())
                             {
                                 dtUsers.Rows.Add();
                                 dtUsers.Rows[dtUsers.Rows.Count - 1]["GroupName"] = GrpName;
-                                fl = true;
+                                blnListed = true;
                             }
 
                         if (clsDeclaration.Group_Display == 0)
                         {
                             dtUsers.Rows.Add();
                             dtUsers.Rows[dtUsers.Rows.Count - 1]["GroupName"] = GrpName;
-                            fl = true;
+                            blnListed = true;
                         }
 
-                        if (fl)
+                        if (blnListed)
                         {
                             // With Group_Display 2, a user that is both "SCADA USER" and
                             // Administrator gets one row.
@@ -426,7 +424,7 @@ namespace User_Management_3_0
         /// set at once.
         /// </summary>
         [Flags]
-        private enum UserFlags
+        internal enum UserFlags
         {
             Script = 0x0001,
             AccountDisabled = 0x0002,

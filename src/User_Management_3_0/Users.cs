@@ -33,7 +33,7 @@ namespace User_Management_3_0
         private clsResize _form_resize;
         public String PasswordValue = String.Empty;
         private int richTextlent = 1;
-        private readonly TouchKeyboardProvider touckKeyboardProvider = new TouchKeyboardProvider();
+        private readonly TouchKeyboardProvider touchKeyboardProvider = new TouchKeyboardProvider();
 
         public Users()
         {
@@ -229,7 +229,7 @@ namespace User_Management_3_0
                                     newUser.Invoke("Put", new object[] { "Description", "SCADA USER" });
                                     // A value of 1 forces a password change at next logon.
                                     newUser.Properties["PasswordExpired"].Add(chkNextLogon.Checked ? 1 : 0);
-                                    newUser.Invoke("SetPassword", new object[] { txtPassword.Text.ToString().Trim() });
+                                    newUser.Invoke("SetPassword", new object[] { txtPassword.Text.Trim() });
 
                                     strError = "Adding Userflags";
                                     // The value for all three boxes is the sum of the single-box
@@ -243,13 +243,13 @@ namespace User_Management_3_0
                                     else if (chkPasswordNeverExpires.Checked && chkPasswordChange.Checked == false && chkAccountDisabled.Checked)
                                         newUser.Properties["Userflags"].Add(65538);
                                     else if (chkPasswordNeverExpires.Checked && chkPasswordChange.Checked == false && chkAccountDisabled.Checked == false)
-                                        newUser.Properties["Userflags"].Add(65536);
+                                        newUser.Properties["Userflags"].Add((int)Functions.UserFlags.PasswordDoesNotExpire);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked && chkAccountDisabled.Checked)
                                         newUser.Properties["Userflags"].Add(66);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked && chkAccountDisabled.Checked == false)
-                                        newUser.Properties["Userflags"].Add(64);
+                                        newUser.Properties["Userflags"].Add((int)Functions.UserFlags.PasswordCannotChange);
                                     else if (chkPasswordNeverExpires.Checked == false && chkPasswordChange.Checked == false && chkAccountDisabled.Checked)
-                                        newUser.Properties["Userflags"].Add(2);
+                                        newUser.Properties["Userflags"].Add((int)Functions.UserFlags.AccountDisabled);
 
                                     strError = "Commiting User";
                                     // Nothing below runs unless the commit succeeds. After it, the
@@ -270,7 +270,7 @@ namespace User_Management_3_0
                                 {
                                     GroupName = entry.Children.Find(cmbGroupName.Text, "Group");
                                     // Group Add takes the ADsPath of the new user.
-                                    if (GroupName != null) GroupName.Invoke("Add", new object[] { newUser.Path.ToString() });
+                                    if (GroupName != null) GroupName.Invoke("Add", new object[] { newUser.Path });
                                     else
                                     {
                                         Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -285,10 +285,9 @@ namespace User_Management_3_0
                                     return;
                                 }
 
-                                short shtDestination = 3;
                                 // Destination_Selected is compared as a string, so it must hold
                                 // exactly "3" for the group name to appear in the audit action.
-                                if (shtDestination.ToString() == clsDeclaration.Destination_Selected)
+                                if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP1_StateText.ToString() == clsDeclaration.Destination_Selected)
                                     strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "User Add, Group Name:- " + cmbGroupName.Text.Trim(), String.Empty, txtLoginName.Text.Trim(), txtComments.Text.Trim());
                                 else
                                     strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "User Add", String.Empty, txtLoginName.Text.Trim(), txtComments.Text.Trim());
@@ -318,7 +317,7 @@ namespace User_Management_3_0
                                         return;
                                     }
 
-                                    strError = AddUserToGroup(UserLoginName, cmbGroupName.Text.ToString());
+                                    strError = AddUserToGroup(UserLoginName, cmbGroupName.Text);
                                     if (strError != String.Empty)
                                     {
                                         Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -330,12 +329,12 @@ namespace User_Management_3_0
                                 }
 
                                 // Display_DR keeps the old name until the audit step updates it.
-                                if (txtLoginName.Text.ToString().Trim() != Display_DR["LoginName"].ToString())
+                                if (txtLoginName.Text.Trim() != Display_DR["LoginName"].ToString())
                                 {
                                     newUser.Rename(txtLoginName.Text.Trim());
                                     blnEdit = true;
                                 }
-                                if (txtUserName.Text.ToString().Trim() != Display_DR["UserName"].ToString())
+                                if (txtUserName.Text.Trim() != Display_DR["UserName"].ToString())
                                 {
                                     newUser.Properties["FullName"].Value = txtUserName.Text.Trim();
                                     blnEdit = true;
@@ -345,7 +344,7 @@ namespace User_Management_3_0
                                 // so it is only committed along with some other change.
                                 newUser.Invoke("Put", new object[] { "Description", "SCADA USER" });
 
-                                if (txtPassword.Text.ToString().Trim() != String.Empty)
+                                if (txtPassword.Text.Trim() != String.Empty)
                                 {
                                     newUser.Invoke("SetPassword", new object[] { txtPassword.Text.Trim() });
                                     blnEdit = true;
@@ -356,20 +355,20 @@ namespace User_Management_3_0
                                 // its own Userflags bit.
                                 if (chkAccountDisabled.Checked != (Boolean)chkAccountDisabled.Tag)
                                 {
-                                    if (chkAccountDisabled.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 2;
-                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~2;
+                                    if (chkAccountDisabled.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | (int)Functions.UserFlags.AccountDisabled;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~(int)Functions.UserFlags.AccountDisabled;
                                     blnEdit = true;
                                 }
                                 if (chkPasswordChange.Checked != (Boolean)chkPasswordChange.Tag)
                                 {
-                                    if (chkPasswordChange.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 64;
-                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~64;
+                                    if (chkPasswordChange.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | (int)Functions.UserFlags.PasswordCannotChange;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~(int)Functions.UserFlags.PasswordCannotChange;
                                     blnEdit = true;
                                 }
                                 if (chkPasswordNeverExpires.Checked != (Boolean)chkPasswordNeverExpires.Tag)
                                 {
-                                    if (chkPasswordNeverExpires.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | 65536;
-                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~65536;
+                                    if (chkPasswordNeverExpires.Checked) newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value | (int)Functions.UserFlags.PasswordDoesNotExpire;
+                                    else newUser.Properties["Userflags"].Value = (int)newUser.Properties["Userflags"].Value & ~(int)Functions.UserFlags.PasswordDoesNotExpire;
                                     blnEdit = true;
                                 }
                                 // Only unlocking is acted on. The box is enabled only while the
@@ -410,9 +409,9 @@ namespace User_Management_3_0
                                     // repeated Save does not log the change twice. If an audit
                                     // call fails, the fields after it are neither logged nor
                                     // updated in Display_DR.
-                                    if (cmbGroupName.Text.ToString().Trim() != Display_DR["GroupName"].ToString())
+                                    if (cmbGroupName.Text.Trim() != Display_DR["GroupName"].ToString())
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.ToString().Trim(), "Group Name", Display_DR != null ? Display_DR["GroupName"].ToString() : string.Empty, cmbGroupName.Text.ToString().Trim(), txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.Trim(), "Group Name", Display_DR != null ? Display_DR["GroupName"].ToString() : string.Empty, cmbGroupName.Text.Trim(), txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -420,11 +419,11 @@ namespace User_Management_3_0
                                             return;
                                         }
 
-                                        Display_DR["GroupName"] = cmbGroupName.Text.ToString().Trim();                                        
+                                        Display_DR["GroupName"] = cmbGroupName.Text.Trim();                                        
                                     }
-                                    if (txtUserName.Text.ToString().Trim() != Display_DR["UserName"].ToString())
+                                    if (txtUserName.Text.Trim() != Display_DR["UserName"].ToString())
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.ToString().Trim(), "User Name", Display_DR != null ? Display_DR["UserName"].ToString() : string.Empty, txtUserName.Text.ToString().Trim(), txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.Trim(), "User Name", Display_DR != null ? Display_DR["UserName"].ToString() : string.Empty, txtUserName.Text.Trim(), txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -432,11 +431,11 @@ namespace User_Management_3_0
                                             return;
                                         }
 
-                                        Display_DR["UserName"] = txtUserName.Text.ToString().Trim();
+                                        Display_DR["UserName"] = txtUserName.Text.Trim();
                                     }
-                                    if (txtLoginName.Text.ToString().Trim() != Display_DR["LoginName"].ToString())
+                                    if (txtLoginName.Text.Trim() != Display_DR["LoginName"].ToString())
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.ToString().Trim(), "Login Name", Display_DR != null ? Display_DR["LoginName"].ToString() : string.Empty, txtLoginName.Text.ToString().Trim(), txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.Trim(), "Login Name", Display_DR != null ? Display_DR["LoginName"].ToString() : string.Empty, txtLoginName.Text.Trim(), txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -444,13 +443,13 @@ namespace User_Management_3_0
                                             return;
                                         }
 
-                                        Display_DR["LoginName"] = txtLoginName.Text.ToString().Trim();
+                                        Display_DR["LoginName"] = txtLoginName.Text.Trim();
                                     }
-                                    if (txtPassword.Text.ToString().Trim() != String.Empty)
+                                    if (txtPassword.Text.Trim() != String.Empty)
                                     {
                                         // The old and new values written here are user names, so
                                         // the password text never reaches the audit trail.
-                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.ToString().Trim(), "Login Password", Display_DR != null ? Display_DR["UserName"].ToString() : string.Empty, txtUserName.Text.ToString().Trim(), txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create (this.Text, txtLoginName.Text.Trim(), "Login Password", Display_DR != null ? Display_DR["UserName"].ToString() : string.Empty, txtUserName.Text.Trim(), txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -460,7 +459,7 @@ namespace User_Management_3_0
                                     }
                                     if (chkAccountDisabled.Checked != (Boolean)chkAccountDisabled.Tag)
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Account Status", (Boolean)chkAccountDisabled.Tag ? "Disabled" : "Enabled", chkAccountDisabled.Checked ? "Disabled" : "Enabled", txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "Account Status", (Boolean)chkAccountDisabled.Tag ? "Disabled" : "Enabled", chkAccountDisabled.Checked ? "Disabled" : "Enabled", txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -475,7 +474,7 @@ namespace User_Management_3_0
                                     }
                                     if (chkPasswordChange.Checked != (Boolean)chkPasswordChange.Tag)
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Password Change", (Boolean)chkPasswordChange.Tag ? "Cannot Change" : "Can Change", chkPasswordChange.Checked ? "Cannot Change" : "Can Change", txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "Password Change", (Boolean)chkPasswordChange.Tag ? "Cannot Change" : "Can Change", chkPasswordChange.Checked ? "Cannot Change" : "Can Change", txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -487,7 +486,7 @@ namespace User_Management_3_0
                                     }
                                     if (chkPasswordNeverExpires.Checked != (Boolean)chkPasswordNeverExpires.Tag)
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Password Expiry", (Boolean)chkPasswordNeverExpires.Tag ? "Never Expires" : "Expires", chkPasswordNeverExpires.Checked ? "Never Expires" : "Expires", txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "Password Expiry", (Boolean)chkPasswordNeverExpires.Tag ? "Never Expires" : "Expires", chkPasswordNeverExpires.Checked ? "Never Expires" : "Expires", txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -499,7 +498,7 @@ namespace User_Management_3_0
                                     }
                                     if (chkAccountLocked.Checked != (Boolean)chkAccountLocked.Tag)
                                     {
-                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.ToString().Trim(), "Account Lock Status", (Boolean)chkAccountLocked.Tag ? "Locked" : "Unlocked", chkAccountLocked.Checked ? "Locked" : "Unlocked", txtComments.Text.Trim());
+                                        strError = objAuditTrial.UserAuditTrial_Create(this.Text, txtLoginName.Text.Trim(), "Account Lock Status", (Boolean)chkAccountLocked.Tag ? "Locked" : "Unlocked", chkAccountLocked.Checked ? "Locked" : "Unlocked", txtComments.Text.Trim());
                                         if (strError != String.Empty)
                                         {
                                             Functions.DisplayPleaseWaitControl(frmWait, false);
@@ -692,8 +691,7 @@ namespace User_Management_3_0
                             entry.Children.Remove(newUser);
                             string strError = String.Empty;
 
-                            short shtDestination = 3;
-                            if (shtDestination.ToString() == clsDeclaration.Destination_Selected)
+                            if (clsDeclaration.Destination.WinCC_7_5_SP_2_AUSP1_StateText.ToString() == clsDeclaration.Destination_Selected)
                                 strError = objAuditTrial.UserAuditTrial_Create(this.Text, UserLoginName, "User Delete, Group Name :- " + cmbGroupName.Text.Trim(), String.Empty, UserLoginName, txtComments.Text.Trim());
                             else
                                 strError = objAuditTrial.UserAuditTrial_Create(this.Text, UserLoginName, "User Delete", String.Empty, UserLoginName, txtComments.Text.Trim());
