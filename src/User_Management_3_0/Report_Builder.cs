@@ -165,8 +165,8 @@ namespace User_Management_3_0
             Functions.Delay(1);
 
             List<SQLiteParameter> Params = new List<SQLiteParameter>();
-            Params.Add(new SQLiteParameter("@FromDate", (object)clsDeclaration.Report_FromDateTime));
-            Params.Add(new SQLiteParameter("@ToDate", (object)clsDeclaration.Report_ToDateTime));
+            Params.Add(new SQLiteParameter("@FromDate", clsDeclaration.Report_FromDateTime));
+            Params.Add(new SQLiteParameter("@ToDate", clsDeclaration.Report_ToDateTime));
 
             // BETWEEN includes both ends, so rows stamped exactly at the From or To time are
             // reported.
@@ -176,14 +176,14 @@ namespace User_Management_3_0
                 strSQL += " AND LoginName like @LoginName";
                 // The % on each side makes this a contains match. An empty box adds no login
                 // filter at all.
-                Params.Add(new SQLiteParameter("@LoginName", (object)("%" + txtLoginName.Text + "%")));
+                Params.Add(new SQLiteParameter("@LoginName", "%" + txtLoginName.Text + "%"));
             }
             if (txtLogEvent.Text != string.Empty)
             {
                 // The one @LogEvent parameter is bound to all three LIKE tests, so a row matches
                 // if any of FormName, RecordName or Parameter contains the text.
                 strSQL += " AND ((FormName like @LogEvent)  OR (RecordName like @LogEvent)  OR (Parameter like @LogEvent))";
-                Params.Add(new SQLiteParameter("@LogEvent", (object)("%" + txtLogEvent.Text + "%")));
+                Params.Add(new SQLiteParameter("@LogEvent", "%" + txtLogEvent.Text + "%"));
             }
             strSQL += " ORDER BY LogDateTime"; 
 

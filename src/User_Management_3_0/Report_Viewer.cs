@@ -83,7 +83,7 @@ namespace User_Management_3_0
 			{
 				// Suffix pdfPath with random number if file is being used
 				Random rand = new Random();
-				int randomNumber = Convert.ToInt32(rand.Next(1, 100));
+				int randomNumber = rand.Next(1, 100);
 				// Any failed delete ends the loop, so the rest of the old files stay, and the new
 				// name gets a suffix of 1 to 99 plus "1" before ".pdf". For example, 42 makes
 				// "…_HHmmss421.pdf", which keeps it apart from a locked file of the same second.
@@ -153,7 +153,7 @@ namespace User_Management_3_0
 					LockedWidth = true
 				};
 
-				objPDFTable.DefaultCell.Border = 0;
+				objPDFTable.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
 				// The first row, the header cells, repeats at the top of every page.
 				objPDFTable.HeaderRows = 1;
 				objPDFTable.SetWidths(new float[] { (float)(totWidth * 0.15), (float)(totWidth * 0.10), (float)(totWidth * 0.10), (float)(totWidth * 0.15), (float)(totWidth * 0.15), (float)(totWidth * 0.10), (float)(totWidth * 0.10), (float)(totWidth * 0.15) });
@@ -161,14 +161,14 @@ namespace User_Management_3_0
 				// Report_Config_DT must hold at least one row. If it is empty, this throws and the
 				// whole report becomes the blank table.
 				this.GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["HeaderCellFont"].ToString(), "Black", out hdrFont);
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Date & Time", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Login Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Form Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Record Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Parameter", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Old Value", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("New Value", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Comments", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Date & Time", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Login Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Form Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Record Name", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Parameter", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Old Value", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("New Value", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+				objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText("Comments", "C", hdrFont, new BaseColor(this.BgBackColor.R, this.BgBackColor.G, this.BgBackColor.B), 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
 				iTextSharp.text.Font ctntFont;
 				this.GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["ContentCellFont"].ToString(), "Black", out ctntFont);
 				// If Report_DT has no rows, the table holds only the header row.
@@ -176,14 +176,14 @@ namespace User_Management_3_0
 				{
 					try
 					{
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(GeneralFunctions.FormatDateTime(dr["LogDateTime"].ToString(), clsDeclaration.Report_Config_DT.Rows[0]["DateFormat"].ToString(), "DTT"), "C", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["LoginName"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["FormName"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["RecordName"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["Parameter"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["OldValue"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["NewValue"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["UserComments"].ToString(), "L", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(GeneralFunctions.FormatDateTime(dr["LogDateTime"].ToString(), clsDeclaration.Report_Config_DT.Rows[0]["DateFormat"].ToString(), "DTT"), "C", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["LoginName"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["FormName"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["RecordName"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["Parameter"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["OldValue"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["NewValue"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(dr["UserComments"].ToString(), "L", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
 					}
 					catch (Exception ex)
 					{
@@ -192,8 +192,8 @@ namespace User_Management_3_0
 						// FormatDateTime throws here again, the outer catch replaces the whole
 						// table with the blank table.
 						objPDFTable.CompleteRow();
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(GeneralFunctions.FormatDateTime(dr["LogDateTime"].ToString(), clsDeclaration.Report_Config_DT.Rows[0]["DateFormat"].ToString(), "DTT"), "C", ctntFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)));
-						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(ex.Message, "C", ctntFont, null, 0, 7, 15, false, 0, 0, Element.ALIGN_RIGHT)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(GeneralFunctions.FormatDateTime(dr["LogDateTime"].ToString(), clsDeclaration.Report_Config_DT.Rows[0]["DateFormat"].ToString(), "DTT"), "C", ctntFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
+						objPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(ex.Message, "C", ctntFont, null, 0, 7, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)));
 					}
 				}
 				return objPDFTable;
@@ -212,8 +212,8 @@ namespace User_Management_3_0
 			ObjPDFTable.WidthPercentage = 90;
 			ObjPDFTable.HorizontalAlignment = Element.ALIGN_LEFT;
 			ObjPDFTable.LockedWidth = true;
-			ObjPDFTable.DefaultCell.Border = 0;
-			ObjPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(BlankTableText, "C", BlankTableFont, null, 0, 0, 15, false, 0, 0, Element.ALIGN_RIGHT)) { FixedHeight = 50 });
+			ObjPDFTable.DefaultCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+			ObjPDFTable.AddCell(new PdfPCell(this.GeneralFunctions.SetCellText(BlankTableText, "C", BlankTableFont, null, 0, 0, iTextSharp.text.Rectangle.BOX, false, 0, 0, 2)) { FixedHeight = 50 });
 			return ObjPDFTable;
 		}
 		/// <summary>
@@ -250,12 +250,10 @@ namespace User_Management_3_0
 		/// </summary>
 		public bool CheckFonts(string strFontDetails)
 		{
-			System.Drawing.Font bFont;
 			FontConverter fontConverter = new System.Drawing.FontConverter();
-			bFont = null;
 			try
 			{
-				bFont = fontConverter.ConvertFromString(strFontDetails) as System.Drawing.Font;
+				fontConverter.ConvertFromString(strFontDetails);
 				return true;
 			}
 			catch
