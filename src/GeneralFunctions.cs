@@ -34,9 +34,9 @@ public class GeneralFunctions
 		}
 		// Strips "pt" and parses with the current culture, so "10.5pt" depends on the decimal
 		// separator.
-		float iFontSize = System.Convert.ToSingle(System.Convert.ToDouble(fontproperties[1].Replace("pt", string.Empty)));
+		float fltFontSize = System.Convert.ToSingle(System.Convert.ToDouble(fontproperties[1].Replace("pt", string.Empty)));
 		Color objColor = ColorTranslator.FromHtml(strFontColor);
-		objFont = FontFactory.GetFont(fontproperties[0], iFontSize, iFontStyle, new BaseColor(objColor.R, objColor.G, objColor.B));
+		objFont = FontFactory.GetFont(fontproperties[0], fltFontSize, iFontStyle, new BaseColor(objColor.R, objColor.G, objColor.B));
 	}
 	
 	/// <summary>

@@ -189,22 +189,21 @@ public class clsPageHeader : PdfPageEventHelper
                 GeneralFunctions.GetFonrDetails(clsDeclaration.Report_Config_DT.Rows[0]["FooterFont"].ToString(), "Black", out DataFont);
                 // Puts "Page X of " at right − (25 + 80), e.g. 595 − 105 = 490 on A4, and 55
                 // points above the bottom.
-                float len = fltPageMargin[1];
-                double llyPos = writer.GetVerticalPosition(false);
+                float fltRightOffset = fltPageMargin[1];
                 pdfContentByte.BeginText();
                 // Kept in a field because OnCloseDocument reuses its font and size for the total,
                 // so both parts of "Page X of Y" match.
                 FooterFont = new Font(objBaseFont, DataFont.Size, DataFont.Style);
                 pdfContentByte.SetFontAndSize(FooterFont.BaseFont == null ? objBaseFont : FooterFont.BaseFont, FooterFont.Size);
-                pdfContentByte.SetTextMatrix(document.PageSize.GetRight(len + 80), document.PageSize.GetBottom(55));
+                pdfContentByte.SetTextMatrix(document.PageSize.GetRight(fltRightOffset + 80), document.PageSize.GetBottom(55));
                 pdfContentByte.ShowText("Page " + writer.PageNumber + " of ");
                 pdfContentByte.EndText();
                 // The text is measured in the same font and size it was shown in, so the total
                 // lands 5 points after "of ".
-                float len2 = objBaseFont.GetWidthPoint(("Page " + (writer.PageNumber) + " of "), DataFont.Size);  // total page text width
+                float fltPageTextWidth = objBaseFont.GetWidthPoint(("Page " + (writer.PageNumber) + " of "), DataFont.Size);  // total page text width
                 // The same template goes on every page, so every page shows the single total
                 // written at close.
-                pdfContentByte.AddTemplate(FooterTemplate, document.PageSize.GetRight(len + 80) + len2 + 5, document.PageSize.GetBottom(55));
+                pdfContentByte.AddTemplate(FooterTemplate, document.PageSize.GetRight(fltRightOffset + 80) + fltPageTextWidth + 5, document.PageSize.GetBottom(55));
                 pdfContentByte.Stroke();
                 #endregion
             }
